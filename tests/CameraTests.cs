@@ -8,6 +8,7 @@ namespace DOCCAMERAOCXLib
     using System.Net;
     using System.Threading;
     using System.Threading.Tasks;
+    using BitMiracle.LibTiff.Classic;
     using PdfSharp.Pdf.IO;
     using Xunit;
 
@@ -113,9 +114,9 @@ namespace DOCCAMERAOCXLib
         {
             var camera = Playing(Color.FromArgb(160, 160, 160));
             Assert.True(camera.bSaveTIFEx(dir, "m.tif", 1) && camera.bSaveTIFEx(dir, "m.tif", 1));
-            var tif = Open("m.tif");
-            Assert.Equal(2, tif.GetFrameCount(FrameDimension.Page));
-            Assert.Equal(Color.White.ToArgb(), tif.GetPixel(3, 3).ToArgb());
+            using (var tif = Tiff.Open(Path.Combine(dir, "m.tif"), "r"))
+                Assert.Equal(new[] { 2, 1 }, new[] { tif.NumberOfDirectories(), tif.SetDirectory(1) ? tif.GetField(TiffTag.BITSPERSAMPLE)[0].ToInt() : 0 });
+            Assert.Equal(Color.White.ToArgb(), Open("m.tif").GetPixel(3, 3).ToArgb());
             camera.vSetTIFPara(0.299f, 0.587f, 0.114f, 200);
             camera.bSaveTIF(dir, "b.tif");
             Assert.Equal(Color.Black.ToArgb(), Open("b.tif").GetPixel(3, 3).ToArgb());
