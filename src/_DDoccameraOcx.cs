@@ -32,10 +32,10 @@ namespace DOCCAMERAOCXLib
         [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig, MethodCodeType=MethodCodeType.Runtime), DispId(6)]
         bool bSavePNG([In, MarshalAs(UnmanagedType.BStr)] string filePath, [In, MarshalAs(UnmanagedType.BStr)] string fileName);
         /// <summary>
-        /// bSaveTIF uses DispId 0x17, while DispId 7 belongs to bSaveTIFEx further down. The
-        /// declaration order differs from DispId order, so never renumber by position.
+        /// bSaveTIF uses DispId 7, while DispId 0x17 belongs to bSaveTIFEx further down. Each
+        /// DispId must match the control's type library, so never renumber by position.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig, MethodCodeType=MethodCodeType.Runtime), DispId(0x17)]
+        [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig, MethodCodeType=MethodCodeType.Runtime), DispId(7)]
         bool bSaveTIF([In, MarshalAs(UnmanagedType.BStr)] string filePath, [In, MarshalAs(UnmanagedType.BStr)] string fileName);
         [DispId(8), MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig, MethodCodeType=MethodCodeType.Runtime)]
         void displayVideoPara();
@@ -68,10 +68,10 @@ namespace DOCCAMERAOCXLib
         [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig, MethodCodeType=MethodCodeType.Runtime), DispId(0x16)]
         bool bStartPlayEx(int hwnd);
         /// <summary>
-        /// DispId 7 sits out of sequence among the higher ids. Keep it paired with this method, not
+        /// DispId 0x17 sits in sequence among the higher ids. Keep it paired with this method, not
         /// with bSaveTIF.
         /// </summary>
-        [DispId(7), MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig, MethodCodeType=MethodCodeType.Runtime)]
+        [DispId(0x17), MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig, MethodCodeType=MethodCodeType.Runtime)]
         bool bSaveTIFEx([In, MarshalAs(UnmanagedType.BStr)] string filePath, [In, MarshalAs(UnmanagedType.BStr)] string fileName, short iMulPageFlag);
         [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig, MethodCodeType=MethodCodeType.Runtime), DispId(0x18)]
         bool bGetSkewFlag();

@@ -262,9 +262,9 @@ namespace DOCCAMERAOCXLib
 
         [DispId(10)] void vSetTIFPara(float fRPara, float fGPara, float fBPara, float fWBPara) { fR = fRPara; fG = fGPara; fB = fBPara; fWB = fWBPara; }
         [DispId(12)] void vGetTIFPara(ref float fRPara, ref float fGPara, ref float fBPara, ref float fWBPara) { fRPara = fR; fGPara = fG; fBPara = fB; fWBPara = fWB; }
-        [DispId(0x17)] bool bSaveTIF(string filePath, string fileName) => Scan(3, Path.Combine(filePath, fileName));
+        [DispId(7)] bool bSaveTIF(string filePath, string fileName) => Scan(3, Path.Combine(filePath, fileName));
         [DispId(0x10)] bool bSaveTifToOCR(string tifPath, string tifName) => bSaveTIF(tifPath, tifName);
-        [DispId(7)]
+        [DispId(0x17)]
         bool bSaveTIFEx(string filePath, string fileName, short iMulPageFlag) =>
             Tif(Path.Combine(filePath, fileName), iMulPageFlag != 0 && File.Exists(Path.Combine(filePath, fileName)));
         [DispId(15)]

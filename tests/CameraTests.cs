@@ -118,7 +118,7 @@ namespace DOCCAMERAOCXLib
                 Assert.Equal(new[] { 2, 1 }, new[] { tif.NumberOfDirectories(), tif.SetDirectory(1) ? tif.GetField(TiffTag.BITSPERSAMPLE)[0].ToInt() : 0 });
             Assert.Equal(Color.White.ToArgb(), Open("m.tif").GetPixel(3, 3).ToArgb());
             camera.vSetTIFPara(0.299f, 0.587f, 0.114f, 200);
-            camera.bSaveTIF(dir, "b.tif");
+            Assert.True(camera.bSaveTIF(dir, "b.tif"));
             Assert.Equal(Color.Black.ToArgb(), Open("b.tif").GetPixel(3, 3).ToArgb());
         }
 
