@@ -6,12 +6,10 @@ namespace DOCCAMERAOCXLib
     using System.Runtime.InteropServices.ComTypes;
 
     /// <summary>
-    /// Dispatch-only interface: InterfaceType(2) is InterfaceIsIDispatch, so every call goes
-    /// through IDispatch::Invoke by DispId, not by vtable slot. Member order here does not matter,
-    /// but each DispId must match the control's type library. TypeLibType 0x1010 combines
-    /// FDispatchable (0x1000) and FHidden (0x10).
+    /// Dispatch-only interface: every call goes through IDispatch::Invoke by DispId, not by vtable
+    /// slot. Member order here does not matter, but each DispId must match the control's type library.
     /// </summary>
-    [ComImport, Guid("995819D5-2AB1-4844-B6C8-8583423108E0"), TypeLibType(0x1010), InterfaceType(2)]
+    [ComImport, Guid("995819D5-2AB1-4844-B6C8-8583423108E0"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DDoccameraOcx
     {
         /// <summary>
