@@ -3,7 +3,6 @@ namespace DOCCAMERAOCXLib
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using System.Runtime.InteropServices.ComTypes;
 
     /// <summary>
     /// Dispatch-only interface: every call goes through IDispatch::Invoke by DispId, not by vtable
